@@ -31,8 +31,7 @@ namespace CA_Replace
                 // whole text is already held in memory at this point.
                 FileStream fs1 = new FileStream(path, FileMode.Create, FileAccess.Write);
                 StreamWriter sw1 = new StreamWriter(fs1);
-                // WriteLine appends a newline, so each run adds one more line ending to the file.
-                sw1.WriteLine(oldstr);
+                sw1.Write(oldstr);
                 sw1.Close();
                 fs1.Close();
                 Console.WriteLine("替换完成!");

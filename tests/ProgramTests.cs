@@ -15,8 +15,9 @@ public class ProgramTests
 
     static string Write(string name, string text)
     {
-        File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + name, text);
-        return AppDomain.CurrentDomain.BaseDirectory + name;
+        var path = AppDomain.CurrentDomain.BaseDirectory + name;
+        File.WriteAllText(path, text);
+        return path;
     }
 
     [Fact]

@@ -16,9 +16,9 @@ namespace CA_Replace
             else
             {
                 // BaseDirectory is the program's folder, so args[0] is resolved beside the
-                // executable rather than from the current directory.
+                // executable rather than from the current directory, unless it is an absolute path.
                 string Directory = AppDomain.CurrentDomain.BaseDirectory;
-                string filepath = Directory + args[0];
+                string filepath = Path.Combine(Directory, args[0]);
                 string path = filepath;
                 string oldstr = null;
                 FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);

@@ -26,6 +26,8 @@ public class ProgramTests
         var path = Write("replace.txt", "a old\nold b old\n");
         Assert.Contains("替换完成!", Run("replace.txt", "old", "new"));
         Assert.Equal("a new\nnew b new\n", File.ReadAllText(path));
+        Run(path, "new", "old");
+        Assert.Equal("a old\nold b old\n", File.ReadAllText(path));
     }
 
     [Fact]

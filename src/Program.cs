@@ -16,7 +16,8 @@ namespace CA_Replace
             else
             {
                 // BaseDirectory is the program's folder, so args[0] is resolved beside the
-                // executable rather than from the current directory, unless it is an absolute path.
+                // executable rather than from the current directory.
+                // An absolute path is used as given.
                 string Directory = AppDomain.CurrentDomain.BaseDirectory;
                 string filepath = Path.Combine(Directory, args[0]);
                 string path = filepath;

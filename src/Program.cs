@@ -19,8 +19,7 @@ namespace CA_Replace
                 // executable rather than from the current directory.
                 // An absolute path is used as given.
                 string Directory = AppDomain.CurrentDomain.BaseDirectory;
-                string filepath = Path.Combine(Directory, args[0]);
-                string path = filepath;
+                string path = Path.Combine(Directory, args[0]);
                 string oldstr = null;
                 FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fs);
